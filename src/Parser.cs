@@ -49,7 +49,7 @@ namespace Evsanix.BarcodePicker.Unified
             var fields = nativeParserResult.GetFields().Select(GetFieldFromNative).ToArray();
             // Each by-name entry is converted on its own, so it is a separate Field object from
             // the matching item in the ordered array.
-            var fieldsByName = nativeParserResult.FieldsByName.ToDictionary(nativeFieldsByName => nativeFieldsByName.Key, nativeFieldsByName => GetFieldFromNative(nativeFieldsByName.Value));
+            var fieldsByName = nativeParserResult.FieldsByName.ToDictionary(nativeField => nativeField.Key, nativeField => GetFieldFromNative(nativeField.Value));
             return new ParserResult(fields, fieldsByName, nativeParserResult.JsonString);
         }
 
